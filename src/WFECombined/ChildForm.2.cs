@@ -1,0 +1,41 @@
+using System;
+using System.Windows.Forms;
+using System.Security.Cryptography;
+using System.ComponentModel;
+
+namespace WFECombined
+{
+    public partial class ChildForm : UserControl
+    {
+        public ChildForm(WFEForm mainForm)
+        {
+            bool initialized = false;
+            try
+            {
+                this.mainForm = mainForm;
+                InitializeComponent();
+                initialized = true;
+            }
+            finally
+            {
+                if (!initialized)
+                {
+                    // If InitializeComponent throws, the caller never gets this instance, so
+                    // release what was built before the exception propagates.
+                    base.Dispose(true);
+                }
+            }
+        }
+
+        private void DisposeComponents()
+        {
+            IContainer container = components;
+            if (container != null)
+            {
+                container.Dispose();
+            }
+            // Keeps this instance reachable until its container is disposed.
+            GC.KeepAlive(this);
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace vc.cppcli.attributes.q
+{
+    /// <summary>
+    /// Assembly-level marker, repeatable. The name argument is never stored.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
+    internal class CppInlineNamespaceAttribute : Attribute
+    {
+        public CppInlineNamespaceAttribute(string name) { }
+    }
+}
