@@ -11,15 +11,6 @@ namespace WFECombined
 {
     public partial class ChildForm : UserControl
     {
-        /// <summary>
-        /// The relative path resolves against the process's current working directory, not the
-        /// executable's folder.
-        /// </summary>
-        public bool UpdateStyle()
-        {
-            return UpdateStyle(".\\WFEAppStyle.ini");
-        }
-
         // Events
         private static void TimerEventProcessor(object sender, EventArgs args)
         {
