@@ -68,7 +68,9 @@ namespace WFECombined
             {
                 if (sender == LastButton || sender == LastTextBox)
                 {
-                    ((HandledMouseEventArgs)e).Handled = true;
+                    // Mono raises MouseWheel with a plain MouseEventArgs.
+                    if (e is HandledMouseEventArgs handled)
+                        handled.Handled = true;
                     string tempmod;
                     if (sender.GetType() == typeof(Button))
                     {
@@ -325,7 +327,7 @@ namespace WFECombined
             // button. Senders not listed change nothing.
             if (sender == CUI_TextColourClear_B)
                 CUI_TextColour_B.BackColor = Color.FromArgb(-1);
-            else if (sender == CUI_ShadowColour_B)
+            else if (sender == CUI_ShadowColourClear_B)
             {
                 item = CUI_ShadowColour_B;
                 item.BackColor = Color.FromArgb(-1);
@@ -403,13 +405,17 @@ namespace WFECombined
         private void DD_DrawOptions_CheckedChanged(object sender, EventArgs e)
         {
             // DrawAll sets all three options to its own state. Any single change sets DrawAll to
-            // the AND of the three. Setting Checked to its current value raises no event, so the
-            // handlers do not loop.
+            // the AND of the three. Each write raises this handler again, so DrawAll's state is
+            // kept first, and a DrawAll that a single option cleared leaves the three as they are.
+            bool drawAll = DD_DrawAllCB.Checked;
             if (sender == DD_DrawAllCB)
             {
-                DD_DrawAllyCB.Checked = DD_DrawAllCB.Checked;
-                DD_DrawEnemyCB.Checked = DD_DrawAllCB.Checked;
-                DD_DrawMyCB.Checked = DD_DrawAllCB.Checked;
+                if (drawAll || DD_DrawAllyCB.Checked && DD_DrawEnemyCB.Checked && DD_DrawMyCB.Checked)
+                {
+                    DD_DrawAllyCB.Checked = drawAll;
+                    DD_DrawEnemyCB.Checked = drawAll;
+                    DD_DrawMyCB.Checked = drawAll;
+                }
             }
             else
             {
