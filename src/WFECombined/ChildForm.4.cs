@@ -1082,5 +1082,10 @@ namespace WFECombined
             // method is still running.
             GC.KeepAlive(this);
         }
+
+        public void UpdateConfig()
+        {
+            WriteConfig(@".\WFEConfig.ini");
+        }
     }
 }
