@@ -642,9 +642,9 @@ namespace WFECombined
         /// </summary>
         private bool IsLoaded = false;
         /// <summary>
-        /// Defaults to false until something sets it.
+        /// Starts true: the quick-message editor is in add mode until a row is selected.
         /// </summary>
-        private bool IsAddMSG = false;
+        private bool IsAddMSG = true;
 
         #region GOBAL_LOCATION
         /// <summary>
