@@ -46,7 +46,7 @@ public class PageTests
             };
             foreach (var section in sections)
             {
-                Ui.Raise(page, "OnScroll", new ScrollEventArgs(ScrollEventType.ThumbPosition, section.Value + 1));
+                Ui.Raise(page, "OnScroll", new ScrollEventArgs(ScrollEventType.ThumbPosition, section.Value));
                 Assert.Equal(selected, section.Key.BackColor);
                 Assert.Equal(1, sections.Keys.Count(button => button.BackColor == selected));
             }

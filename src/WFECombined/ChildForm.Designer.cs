@@ -402,7 +402,7 @@ namespace WFECombined
         /// </summary>
         private static int NextY(Control parent)
         {
-            int y = 5;
+            int y = 0;
             foreach (Control control in parent.Controls)
                 y = Math.Max(y, control.Bottom + 5);
             return y;
