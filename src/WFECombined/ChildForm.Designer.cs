@@ -186,7 +186,10 @@ namespace WFECombined
             Check(Settings_CustomBars_Panel, out CustomBarsIsExtendedCB, "Extended bars");
             Row(Settings_CustomBars_Panel, out CustomBarsWidthModeL, "Width mode:", out CustomBarsWidthModeCBox);
             Choose(CustomBarsWidthModeCBox, "Fixed", "By maximum");
+            // CustomBarsWidthModeCB and HP_BarColourModeCB are separate boxes for the same two
+            // settings, which nothing reads: they stay hidden beside the boxes shown.
             Put(Settings_CustomBars_Panel, out CustomBarsWidthModeCB, "", 480, CustomBarsWidthModeCBox.Top, 100).Visible = false;
+            Choose(CustomBarsWidthModeCB, "Fixed", "By maximum");
             Row(Settings_CustomBars_Panel, out CustomBarsMaxWidthL, "Maximum width:", out CustomBarsMaxWidthCB);
             Check(Settings_CustomBars_Panel, out HealthBarCB, "Health bar");
             Check(Settings_CustomBars_Panel, out HealthColoursBox, "Health colours");
@@ -194,6 +197,7 @@ namespace WFECombined
             Row(Settings_CustomBars_Panel, out HB_BarColourModeL, "Bar colour mode:", out HP_BarColourModeCBox);
             Choose(HP_BarColourModeCBox, "By relation", "By player");
             Put(Settings_CustomBars_Panel, out HP_BarColourModeCB, "", 480, HP_BarColourModeCBox.Top, 100).Visible = false;
+            Choose(HP_BarColourModeCB, "By relation", "By player");
             Colour(Settings_CustomBars_Panel, out HealthColourLabel, "Own bar colour:", out HealthBarColourButton, out ResetYHPCButton);
             Colour(Settings_CustomBars_Panel, out AllyHPBarColourL, "Ally bar colour:", out AllyHPBarColourButton, out ResetAHPCButton);
             Colour(Settings_CustomBars_Panel, out EnemyHPBarL, "Enemy bar colour:", out EnemyHPBarColourButton, out ResetEHPCButton);
