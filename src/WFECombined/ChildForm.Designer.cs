@@ -498,10 +498,10 @@ namespace WFECombined
         /// </summary>
         private void Colour(Control parent, out Label label, string text, out Button button, out Button reset)
         {
-            int y = NextY(parent);
-            Put(parent, out label, text, 10, y + 4, 250);
-            Put(parent, out button, "", 270, y, 100).Click += ColourPickerSetColour;
-            Put(parent, out reset, "Reset", 380, y, 90).Click += ColourPickerClearColour;
+            Row(parent, out label, text, out button);
+            button.Width = 100;
+            button.Click += ColourPickerSetColour;
+            Put(parent, out reset, "Reset", 380, button.Top, 90).Click += ColourPickerClearColour;
             ColourPickerClearColour(reset, EventArgs.Empty);
         }
 
