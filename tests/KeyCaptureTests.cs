@@ -49,7 +49,7 @@ public class KeyCaptureTests
 
             // Mono raises MouseWheel with a plain MouseEventArgs.
             Ui.Raise(bind, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 0, 0, -120));
-            Assert.Equal("WheelUp", bind.Text);
+            Assert.Equal("WheelDown", bind.Text);
 
             Ui.Press(Keys.ShiftKey);
             HandledMouseEventArgs notch = new HandledMouseEventArgs(MouseButtons.None, 0, 0, 0, 120);
@@ -57,9 +57,12 @@ public class KeyCaptureTests
             Ui.Raise(other, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 0, 0, 120));
             Ui.Release(Keys.ShiftKey);
 
-            Assert.Equal("Shift + WheelDown", bind.Text);
+            Assert.Equal("Shift + WheelUp", bind.Text);
             Assert.True(notch.Handled);
             Assert.Equal("", other.Text);
+
+            Ui.Type(bind, Keys.ControlKey);
+            Assert.Equal("Ctrl + WheelUp", bind.Text);
         }
     }
 

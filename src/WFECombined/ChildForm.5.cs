@@ -86,9 +86,9 @@ namespace WFECombined
                         // single notch. A delta of 240 or of 60 yields 2 or 0 and leaves the text
                         // unchanged. Only Button senders get wheel text.
                         if (e.Delta / 120 == -1)
-                            item.Text = tempmod + "WheelUp";
-                        else if (e.Delta / 120 == 1)
                             item.Text = tempmod + "WheelDown";
+                        else if (e.Delta / 120 == 1)
+                            item.Text = tempmod + "WheelUp";
                     }
                 }
             }
@@ -117,10 +117,11 @@ namespace WFECombined
                         // modifiers.
                         if (item.Text.Contains("WheelDown") || item.Text.Contains("WheelUp"))
                         {
+                            string tempmod = KeyAllKeys(1) != "" ? KeyAllKeys(1) + " + " : "";
                             if (item.Text.Contains("WheelDown"))
-                                item.Text = KeyAllKeys(1) + " + WheelDown";
+                                item.Text = tempmod + "WheelDown";
                             else
-                                item.Text = KeyAllKeys(1) + " + WheelUp";
+                                item.Text = tempmod + "WheelUp";
                         }
                         else
                             item.Text = KeyAllKeys(index);
@@ -131,10 +132,11 @@ namespace WFECombined
 
                         if (item.Text.Contains("WheelDown") || item.Text.Contains("WheelUp"))
                         {
+                            string tempmod = KeyAllKeys(1) != "" ? KeyAllKeys(1) + " + " : "";
                             if (item.Text.Contains("WheelDown"))
-                                item.Text = KeyAllKeys(1) + "WheelDown";
+                                item.Text = tempmod + "WheelDown";
                             else
-                                item.Text = KeyAllKeys(1) + "WheelUp";
+                                item.Text = tempmod + "WheelUp";
                         }
                         else
                             item.Text = KeyAllKeys(index);
