@@ -254,8 +254,8 @@ namespace WFECombined
 
         private void DeleteQuickMSG_Click(object sender, EventArgs e)
         {
-             // Removes the focused item, which need not be the selected one.
-             var index = MSGList.FocusedItem.Index;
+             // Removes the selected item; the button is enabled only while one is selected.
+             var index = MSGList.SelectedItems[0].Index;
 
              MSGList.Items.RemoveAt(index);
         }
