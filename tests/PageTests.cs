@@ -206,7 +206,7 @@ public class PageTests
             using (WFEForm form = Ui.Open())
             {
                 TextBox gamePath = form.Find<TextBox>("GamePathTextBox"), libraries = form.Find<TextBox>("AddLibPathTextBox");
-                gamePath.Text = folder;
+                gamePath.Text = Path.Combine(folder, "old.exe");
                 libraries.Text = folder;
 
                 using (Ui.AnswerDialog(dialog =>

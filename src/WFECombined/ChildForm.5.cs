@@ -377,9 +377,9 @@ namespace WFECombined
 
         private void OpenFileDialogButton_Click(object sender, EventArgs e)
         {
-            // The dialog is seeded from the current text only when it is not blank.
+            // The dialog starts in the folder of the current path only when it is not blank.
             if (String.IsNullOrWhiteSpace(GamePathTextBox.Text) == false)
-                FileBrowserDialog.InitialDirectory = GamePathTextBox.Text;
+                FileBrowserDialog.InitialDirectory = System.IO.Path.GetDirectoryName(GamePathTextBox.Text);
 
             if (FileBrowserDialog.ShowDialog() == DialogResult.OK)
                 GamePathTextBox.Text = FileBrowserDialog.FileName;
