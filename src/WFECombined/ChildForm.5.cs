@@ -491,6 +491,7 @@ namespace WFECombined
                     if (semp != null)
                         PostMessageA((HWND__*)semp, 0x1000, 0x101, 0);
                 }
+                clients[i].Dispose();
             }
         }
 
