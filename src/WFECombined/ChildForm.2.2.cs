@@ -20,7 +20,7 @@ namespace WFECombined
             // This StreamWriter constructor creates the file or truncates an existing one, and
             // writes UTF-8 with no byte order mark. Text is buffered until the writer is flushed
             // or closed.
-            var Writer = new StreamWriter(Path);
+            using var Writer = new StreamWriter(Path);
 
             // Check boxes go through Module1.BoolToSysStr. Keys taken from a button's Text store
             // the button's caption, so renaming a caption changes what ends up in the file.

@@ -20,7 +20,7 @@ namespace WFECombined
         // StreamWriter(string) opens the file with UTF-8 encoding and no byte-order mark. It
         // replaces any existing content and never appends. A missing folder, a locked file or
         // denied access throws here, before any line is written.
-        StreamWriter SW = new StreamWriter(Path);
+        using StreamWriter SW = new StreamWriter(Path);
 
             //[FUNCTIONS]
             SW.WriteLine("[FUNCTIONS]");
