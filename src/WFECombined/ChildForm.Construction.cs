@@ -34,8 +34,6 @@ namespace WFECombined
             {
                 container.Dispose();
             }
-            // Keeps this instance reachable until its container is disposed.
-            GC.KeepAlive(this);
         }
     }
 }

@@ -24,9 +24,6 @@ namespace WFECombined
 
             }
 
-            GC.KeepAlive(this);
-
-
         }
 
         public void Init_AllListBoxes()

@@ -98,7 +98,6 @@ namespace WFECombined
                     button.Text = "New";
                 }
             }
-            GC.KeepAlive(this);
         }
 
         private void TextColourButton_Click(object sender, EventArgs e)
@@ -108,7 +107,6 @@ namespace WFECombined
                 Color color = this.ColorPicker.Color;
                 this.CUI_TextColour_B.BackColor = color;
             }
-            GC.KeepAlive(this);
         }
 
         private void ShadowColourButton_Click(object sender, EventArgs e)
@@ -118,7 +116,6 @@ namespace WFECombined
                 Color color = this.ColorPicker.Color;
                 this.CUI_ShadowColour_B.BackColor = color;
             }
-            GC.KeepAlive(this);
         }
 
         private void TextColourClearButton_Click(object sender, EventArgs e)
@@ -126,7 +123,6 @@ namespace WFECombined
             // ARGB -1 is 0xFFFFFFFF, which is opaque white.
             Color color = Color.FromArgb(-1);
             this.CUI_TextColour_B.BackColor = color;
-            GC.KeepAlive(this);
         }
 
         private void ShadowColourClearButton_Click(object sender, EventArgs e)
@@ -134,7 +130,6 @@ namespace WFECombined
             // -16777216 is 0xFF000000, which is opaque black.
             Color color = Color.FromArgb(-16777216);
             this.CUI_ShadowColour_B.BackColor = color;
-            GC.KeepAlive(this);
         }
 
         private void HealthBarColourButton_Click(object sender, EventArgs e)
@@ -144,7 +139,6 @@ namespace WFECombined
                 Color color = this.ColorPicker.Color;
                 this.HealthBarColourButton.BackColor = color;
             }
-            GC.KeepAlive(this);
         }
 
         private void AllyHPBarColourButton_Click(object sender, EventArgs e)
@@ -154,7 +148,6 @@ namespace WFECombined
                 Color color = this.ColorPicker.Color;
                 this.AllyHPBarColourButton.BackColor = color;
             }
-            GC.KeepAlive(this);
         }
 
         private void EnemyHPBarColourButton_Click(object sender, EventArgs e)
@@ -164,7 +157,6 @@ namespace WFECombined
                 Color color = this.ColorPicker.Color;
                 this.EnemyHPBarColourButton.BackColor = color;
             }
-            GC.KeepAlive(this);
         }
 
         private void AggressiveHPBarColourButton_Click(object sender, EventArgs e)
@@ -174,7 +166,6 @@ namespace WFECombined
                 Color color = this.ColorPicker.Color;
                 this.AggressiveHPBarColourButton.BackColor = color;
             }
-            GC.KeepAlive(this);
         }
 
         private void NeutralHPBarColourButton_Click(object sender, EventArgs e)
@@ -184,7 +175,6 @@ namespace WFECombined
                 Color color = ColorPicker.Color;
                 PassiveHPBarColourButton.BackColor = color;
             }
-            GC.KeepAlive(this);
         }
 
         private void AttackIndicatorColourButton_Click(object sender, EventArgs e)
@@ -194,7 +184,6 @@ namespace WFECombined
                 Color color = this.ColorPicker.Color;
                 this.AttackIndicatorColourButton.BackColor = color;
             }
-            GC.KeepAlive(this);
         }
 
         private void SpellAoEIndicatorColourButton_Click(object sender, EventArgs e)
@@ -204,7 +193,6 @@ namespace WFECombined
                 Color color = this.ColorPicker.Color;
                 this.SpellAoEIndicatorColourButton.BackColor = color;
             }
-            GC.KeepAlive(this);
         }
 
         private void SightIndicatorColourButton_Click(object sender, EventArgs e)
@@ -214,7 +202,6 @@ namespace WFECombined
                 Color color = this.ColorPicker.Color;
                 this.SightIndicatorColourButton.BackColor = color;
             }
-            GC.KeepAlive(this);
         }
 
         private void ManaBarColourButton_Click(object sender, EventArgs e)
@@ -224,7 +211,6 @@ namespace WFECombined
                 Color color = this.ColorPicker.Color;
                 this.ManaBarColourButton.BackColor = color;
             }
-            GC.KeepAlive(this);
         }
 
         private void ManaTextColourB_Click(object sender, EventArgs e)
@@ -234,7 +220,6 @@ namespace WFECombined
                 Color color = this.ColorPicker.Color;
                 this.ManaTextColourB.BackColor = color;
             }
-            GC.KeepAlive(this);
         }
 
         private void DD_PhysColourB_Click(object sender, EventArgs e)
@@ -244,7 +229,6 @@ namespace WFECombined
                 Color color = this.ColorPicker.Color;
                 this.DD_PhysColourB.BackColor = color;
             }
-            GC.KeepAlive(this);
         }
 
         private void DD_MagicalColourB_Click(object sender, EventArgs e)
@@ -254,7 +238,6 @@ namespace WFECombined
                 Color color = this.ColorPicker.Color;
                 this.DD_MagicalColourB.BackColor = color;
             }
-            GC.KeepAlive(this);
         }
 
         private void ResetYHPCButton_Click(object sender, EventArgs e)
@@ -262,35 +245,30 @@ namespace WFECombined
             // -16711936 is 0xFF00FF00, opaque green. All five health-bar resets use this value.
             Color color = Color.FromArgb(-16711936);
             this.HealthBarColourButton.BackColor = color;
-            GC.KeepAlive(this);
         }
 
         private void ResetAHPCButton_Click(object sender, EventArgs e)
         {
             Color color = Color.FromArgb(-16711936);
             this.AllyHPBarColourButton.BackColor = color;
-            GC.KeepAlive(this);
         }
 
         private void ResetEHPCButton_Click(object sender, EventArgs e)
         {
             Color color = Color.FromArgb(-16711936);
             this.EnemyHPBarColourButton.BackColor = color;
-            GC.KeepAlive(this);
         }
 
         private void ResetNAHPCButton_Click(object sender, EventArgs e)
         {
             Color color = Color.FromArgb(-16711936);
             this.AggressiveHPBarColourButton.BackColor = color;
-            GC.KeepAlive(this);
         }
 
         private void ResetNHPCButton_Click(object sender, EventArgs e)
         {
             Color color = Color.FromArgb(-16711936);
             this.PassiveHPBarColourButton.BackColor = color;
-            GC.KeepAlive(this);
         }
 
         private void ResetAttackIndicatorColourButton_Click(object sender, EventArgs e)
@@ -298,21 +276,18 @@ namespace WFECombined
             // -16711681 is 0xFF00FFFF, opaque cyan, shared by the three indicator resets.
             Color color = Color.FromArgb(-16711681);
             this.AttackIndicatorColourButton.BackColor = color;
-            GC.KeepAlive(this);
         }
 
         private void ResetSpellAoEIndicatorColourButton_Click(object sender, EventArgs e)
         {
             Color color = Color.FromArgb(-16711681);
             this.SpellAoEIndicatorColourButton.BackColor = color;
-            GC.KeepAlive(this);
         }
 
         private void ResetSightIndicatorColourButton_Click(object sender, EventArgs e)
         {
             Color color = Color.FromArgb(-16711681);
             this.SightIndicatorColourButton.BackColor = color;
-            GC.KeepAlive(this);
         }
 
         private void ResetMPCButton_Click(object sender, EventArgs e)
@@ -321,14 +296,12 @@ namespace WFECombined
             // too.
             Color color = Color.FromArgb(-16776961);
             this.ManaBarColourButton.BackColor = color;
-            GC.KeepAlive(this);
         }
 
         private void ResetManaTextColourB_Click(object sender, EventArgs e)
         {
             Color color = Color.FromArgb(-16776961);
             this.ManaTextColourB.BackColor = color;
-            GC.KeepAlive(this);
         }
 
         private void ResetDD_PhysColourClearB_Click(object sender, EventArgs e)
@@ -336,14 +309,12 @@ namespace WFECombined
             // -65536 is 0xFFFF0000, opaque red.
             Color color = Color.FromArgb(-65536);
             this.DD_PhysColourB.BackColor = color;
-            GC.KeepAlive(this);
         }
 
         private void ResetDD_MagicalColourClearB_Click(object sender, EventArgs e)
         {
             Color color = Color.FromArgb(-16776961);
             this.DD_MagicalColourB.BackColor = color;
-            GC.KeepAlive(this);
         }
 
         private void ResetHealthTextColourB_Click(object sender, EventArgs e)
@@ -351,7 +322,6 @@ namespace WFECombined
             // ARGB 0 is fully transparent black, unlike the other resets, which are all opaque.
             Color color = Color.FromArgb(0);
             this.HealthTextColourB.BackColor = color;
-            GC.KeepAlive(this);
         }
 
         private void HealthTextColourB_Click(object sender, EventArgs e)
@@ -361,7 +331,6 @@ namespace WFECombined
                 Color color = this.ColorPicker.Color;
                 this.HealthTextColourB.BackColor = color;
             }
-            GC.KeepAlive(this);
         }
     }
 }

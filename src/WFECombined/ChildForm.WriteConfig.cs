@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Windows.Forms;
 
@@ -1077,10 +1076,6 @@ namespace WFECombined
             // Close flushes whatever the writer still holds in memory and releases the file. Until
             // it runs, the tail of the text may not be on disk yet.
             SW.Close();
-
-            // Keeps this control reachable up to this point, so it cannot be collected while the
-            // method is still running.
-            GC.KeepAlive(this);
         }
 
         public void UpdateConfig()
