@@ -75,8 +75,7 @@ namespace WFECombined
         /// </summary>
         private void FPSLimitStatusButton_Click(object sender, EventArgs e)
         {
-            Type typeFromHandle = typeof(Button);
-            if (sender.GetType() == typeFromHandle)
+            if (sender.GetType() == typeof(Button))
             {
                 Button button = (Button)sender;
                 string text = button.Text;
@@ -104,8 +103,7 @@ namespace WFECombined
         {
             if (this.ColorPicker.ShowDialog() == DialogResult.OK)
             {
-                Color color = this.ColorPicker.Color;
-                this.CUI_TextColour_B.BackColor = color;
+                this.CUI_TextColour_B.BackColor = this.ColorPicker.Color;
             }
         }
 
@@ -113,31 +111,27 @@ namespace WFECombined
         {
             if (this.ColorPicker.ShowDialog() == DialogResult.OK)
             {
-                Color color = this.ColorPicker.Color;
-                this.CUI_ShadowColour_B.BackColor = color;
+                this.CUI_ShadowColour_B.BackColor = this.ColorPicker.Color;
             }
         }
 
         private void TextColourClearButton_Click(object sender, EventArgs e)
         {
             // ARGB -1 is 0xFFFFFFFF, which is opaque white.
-            Color color = Color.FromArgb(-1);
-            this.CUI_TextColour_B.BackColor = color;
+            this.CUI_TextColour_B.BackColor = Color.FromArgb(-1);
         }
 
         private void ShadowColourClearButton_Click(object sender, EventArgs e)
         {
             // -16777216 is 0xFF000000, which is opaque black.
-            Color color = Color.FromArgb(-16777216);
-            this.CUI_ShadowColour_B.BackColor = color;
+            this.CUI_ShadowColour_B.BackColor = Color.FromArgb(-16777216);
         }
 
         private void HealthBarColourButton_Click(object sender, EventArgs e)
         {
             if (this.ColorPicker.ShowDialog() == DialogResult.OK)
             {
-                Color color = this.ColorPicker.Color;
-                this.HealthBarColourButton.BackColor = color;
+                this.HealthBarColourButton.BackColor = this.ColorPicker.Color;
             }
         }
 
@@ -145,8 +139,7 @@ namespace WFECombined
         {
             if (this.ColorPicker.ShowDialog() == DialogResult.OK)
             {
-                Color color = this.ColorPicker.Color;
-                this.AllyHPBarColourButton.BackColor = color;
+                this.AllyHPBarColourButton.BackColor = this.ColorPicker.Color;
             }
         }
 
@@ -154,8 +147,7 @@ namespace WFECombined
         {
             if (this.ColorPicker.ShowDialog() == DialogResult.OK)
             {
-                Color color = this.ColorPicker.Color;
-                this.EnemyHPBarColourButton.BackColor = color;
+                this.EnemyHPBarColourButton.BackColor = this.ColorPicker.Color;
             }
         }
 
@@ -163,8 +155,7 @@ namespace WFECombined
         {
             if (this.ColorPicker.ShowDialog() == DialogResult.OK)
             {
-                Color color = this.ColorPicker.Color;
-                this.AggressiveHPBarColourButton.BackColor = color;
+                this.AggressiveHPBarColourButton.BackColor = this.ColorPicker.Color;
             }
         }
 
@@ -172,8 +163,7 @@ namespace WFECombined
         {
             if (this.ColorPicker.ShowDialog() == DialogResult.OK)
             {
-                Color color = ColorPicker.Color;
-                PassiveHPBarColourButton.BackColor = color;
+                PassiveHPBarColourButton.BackColor = ColorPicker.Color;
             }
         }
 
@@ -181,8 +171,7 @@ namespace WFECombined
         {
             if (this.ColorPicker.ShowDialog() == DialogResult.OK)
             {
-                Color color = this.ColorPicker.Color;
-                this.AttackIndicatorColourButton.BackColor = color;
+                this.AttackIndicatorColourButton.BackColor = this.ColorPicker.Color;
             }
         }
 
@@ -190,8 +179,7 @@ namespace WFECombined
         {
             if (this.ColorPicker.ShowDialog() == DialogResult.OK)
             {
-                Color color = this.ColorPicker.Color;
-                this.SpellAoEIndicatorColourButton.BackColor = color;
+                this.SpellAoEIndicatorColourButton.BackColor = this.ColorPicker.Color;
             }
         }
 
@@ -199,8 +187,7 @@ namespace WFECombined
         {
             if (this.ColorPicker.ShowDialog() == DialogResult.OK)
             {
-                Color color = this.ColorPicker.Color;
-                this.SightIndicatorColourButton.BackColor = color;
+                this.SightIndicatorColourButton.BackColor = this.ColorPicker.Color;
             }
         }
 
@@ -208,8 +195,7 @@ namespace WFECombined
         {
             if (this.ColorPicker.ShowDialog() == DialogResult.OK)
             {
-                Color color = this.ColorPicker.Color;
-                this.ManaBarColourButton.BackColor = color;
+                this.ManaBarColourButton.BackColor = this.ColorPicker.Color;
             }
         }
 
@@ -217,8 +203,7 @@ namespace WFECombined
         {
             if (this.ColorPicker.ShowDialog() == DialogResult.OK)
             {
-                Color color = this.ColorPicker.Color;
-                this.ManaTextColourB.BackColor = color;
+                this.ManaTextColourB.BackColor = this.ColorPicker.Color;
             }
         }
 
@@ -226,8 +211,7 @@ namespace WFECombined
         {
             if (this.ColorPicker.ShowDialog() == DialogResult.OK)
             {
-                Color color = this.ColorPicker.Color;
-                this.DD_PhysColourB.BackColor = color;
+                this.DD_PhysColourB.BackColor = this.ColorPicker.Color;
             }
         }
 
@@ -235,101 +219,86 @@ namespace WFECombined
         {
             if (this.ColorPicker.ShowDialog() == DialogResult.OK)
             {
-                Color color = this.ColorPicker.Color;
-                this.DD_MagicalColourB.BackColor = color;
+                this.DD_MagicalColourB.BackColor = this.ColorPicker.Color;
             }
         }
 
         private void ResetYHPCButton_Click(object sender, EventArgs e)
         {
             // -16711936 is 0xFF00FF00, opaque green. All five health-bar resets use this value.
-            Color color = Color.FromArgb(-16711936);
-            this.HealthBarColourButton.BackColor = color;
+            this.HealthBarColourButton.BackColor = Color.FromArgb(-16711936);
         }
 
         private void ResetAHPCButton_Click(object sender, EventArgs e)
         {
-            Color color = Color.FromArgb(-16711936);
-            this.AllyHPBarColourButton.BackColor = color;
+            this.AllyHPBarColourButton.BackColor = Color.FromArgb(-16711936);
         }
 
         private void ResetEHPCButton_Click(object sender, EventArgs e)
         {
-            Color color = Color.FromArgb(-16711936);
-            this.EnemyHPBarColourButton.BackColor = color;
+            this.EnemyHPBarColourButton.BackColor = Color.FromArgb(-16711936);
         }
 
         private void ResetNAHPCButton_Click(object sender, EventArgs e)
         {
-            Color color = Color.FromArgb(-16711936);
-            this.AggressiveHPBarColourButton.BackColor = color;
+            this.AggressiveHPBarColourButton.BackColor = Color.FromArgb(-16711936);
         }
 
         private void ResetNHPCButton_Click(object sender, EventArgs e)
         {
-            Color color = Color.FromArgb(-16711936);
-            this.PassiveHPBarColourButton.BackColor = color;
+            this.PassiveHPBarColourButton.BackColor = Color.FromArgb(-16711936);
         }
 
         private void ResetAttackIndicatorColourButton_Click(object sender, EventArgs e)
         {
             // -16711681 is 0xFF00FFFF, opaque cyan, shared by the three indicator resets.
-            Color color = Color.FromArgb(-16711681);
-            this.AttackIndicatorColourButton.BackColor = color;
+            this.AttackIndicatorColourButton.BackColor = Color.FromArgb(-16711681);
         }
 
         private void ResetSpellAoEIndicatorColourButton_Click(object sender, EventArgs e)
         {
-            Color color = Color.FromArgb(-16711681);
-            this.SpellAoEIndicatorColourButton.BackColor = color;
+            this.SpellAoEIndicatorColourButton.BackColor = Color.FromArgb(-16711681);
         }
 
         private void ResetSightIndicatorColourButton_Click(object sender, EventArgs e)
         {
-            Color color = Color.FromArgb(-16711681);
-            this.SightIndicatorColourButton.BackColor = color;
+            this.SightIndicatorColourButton.BackColor = Color.FromArgb(-16711681);
         }
 
         private void ResetMPCButton_Click(object sender, EventArgs e)
         {
             // -16776961 is 0xFF0000FF, opaque blue. The mana text and magical damage resets use it
             // too.
-            Color color = Color.FromArgb(-16776961);
-            this.ManaBarColourButton.BackColor = color;
+            this.ManaBarColourButton.BackColor = Color.FromArgb(-16776961);
         }
 
         private void ResetManaTextColourB_Click(object sender, EventArgs e)
         {
-            Color color = Color.FromArgb(-16776961);
-            this.ManaTextColourB.BackColor = color;
+            this.ManaTextColourB.BackColor = Color.FromArgb(-16776961);
         }
 
         private void ResetDD_PhysColourClearB_Click(object sender, EventArgs e)
         {
             // -65536 is 0xFFFF0000, opaque red.
-            Color color = Color.FromArgb(-65536);
-            this.DD_PhysColourB.BackColor = color;
+            this.DD_PhysColourB.BackColor = Color.FromArgb(-65536);
         }
 
         private void ResetDD_MagicalColourClearB_Click(object sender, EventArgs e)
         {
-            Color color = Color.FromArgb(-16776961);
-            this.DD_MagicalColourB.BackColor = color;
+            this.DD_MagicalColourB.BackColor = Color.FromArgb(-16776961);
         }
 
         private void ResetHealthTextColourB_Click(object sender, EventArgs e)
         {
             // ARGB 0 is fully transparent black, unlike the other resets, which are all opaque.
-            Color color = Color.FromArgb(0);
-            this.HealthTextColourB.BackColor = color;
+            this.HealthTextColourB.BackColor = Color.FromArgb(0);
         }
 
         private void HealthTextColourB_Click(object sender, EventArgs e)
         {
             if (this.ColorPicker.ShowDialog() == DialogResult.OK)
             {
-                Color color = this.ColorPicker.Color;
-                this.HealthTextColourB.BackColor = color;
+                this.HealthTextColourB.BackColor = this.ColorPicker.Color;
             }
         }
     }
