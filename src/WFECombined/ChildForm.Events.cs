@@ -168,15 +168,15 @@ namespace WFECombined
         {
             form.BackColor = WFEForm.m_FormColour.m_back;
 
-            foreach (Control Ctrl2 in form.Controls)
+            foreach (Control control in form.Controls)
             {
-                if (Ctrl2.GetType() == typeof(Panel))
+                if (control.GetType() == typeof(Panel))
                 {
-                    WFEForm.UpdatePanelColours((Panel)Ctrl2);
+                    WFEForm.UpdatePanelColours((Panel)control);
                 }
                 else
                 {
-                    WFEForm.UpdateControlColours(Ctrl2);
+                    WFEForm.UpdateControlColours(control);
                 }
             }
         }
@@ -265,25 +265,25 @@ namespace WFECombined
             if (sender.GetType() == typeof(Button))
             {
                 Button item = (Button)sender;
-                string whatsme = item.Text;
+                string state = item.Text;
 
                 // The camera button cycles Off, Always, On Key, Off. SetButtonState runs only when
                 // entering Always or Off. Any unknown text resets to Off.
                 if (sender == Un_MoveCameraB)
                 {
-                    if (whatsme != "Off" && whatsme != "Always" && whatsme != "On Key")
+                    if (state != "Off" && state != "Always" && state != "On Key")
                         item.Text = "Off";
                     else
-                    if (whatsme == "Off")
+                    if (state == "Off")
                     {
                         item.Text = "Always";
                         SetButtonState(item);
 
                     }
-                    else if (whatsme == "Always")
+                    else if (state == "Always")
                         item.Text = "On Key";
                     else
-                    if (whatsme == "On Key")
+                    if (state == "On Key")
                     {
                         item.Text = "Off";
                         SetButtonState(item);
@@ -293,13 +293,13 @@ namespace WFECombined
                 {
                     // Other buttons toggle Off and On, and any unknown text becomes Off.
                     // SetButtonState runs after every change.
-                    if (whatsme != "Off" && whatsme != "On")
+                    if (state != "Off" && state != "On")
                         item.Text = "Off";
                     else
-                    if (whatsme == "Off")
+                    if (state == "Off")
                         item.Text = "On";
                     else
-                    if (whatsme == "On")
+                    if (state == "On")
                         item.Text = "Off";
 
                     SetButtonState(item);
@@ -484,12 +484,12 @@ namespace WFECombined
             {
                 unsafe
                 {
-                    IntPtr thisip = clients[i].MainWindowHandle;
-                    void* semp = thisip.ToPointer();
+                    IntPtr handle = clients[i].MainWindowHandle;
+                    void* window = handle.ToPointer();
                     // Processes without a main window report a zero handle and are skipped.
                     // PostMessageA queues the message and does not wait.
-                    if (semp != null)
-                        PostMessageA((HWND__*)semp, 0x1000, 0x101, 0);
+                    if (window != null)
+                        PostMessageA((HWND__*)window, 0x1000, 0x101, 0);
                 }
                 clients[i].Dispose();
             }
