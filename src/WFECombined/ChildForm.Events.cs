@@ -31,7 +31,6 @@ namespace WFECombined
             if (sender.GetType() == typeof(TextBox))
             {
                 var item = (TextBox)sender;
-                var tabindex = item.TabIndex;
 
                 item.Text = KeyAllKeys(2);
 
@@ -45,7 +44,6 @@ namespace WFECombined
             else if (sender.GetType() == typeof(Button))
             {
                 var item = (Button)sender;
-                var tabindex = item.TabIndex;
                 item.Text = KeyAllKeys(2);
 
                 if (latestkeycount == 1 && e.Button == MouseButtons.Left) // Clear Bind
@@ -189,7 +187,6 @@ namespace WFECombined
                 listViewItem = new ListViewItem(MSGHotKeyButton.Text);
                 listViewItem.SubItems.Add(MessageTextBox.Text);
                 MSGList.Items.Add(listViewItem);
-                MSGList.Items.IndexOf(listViewItem);
             }
             else
             {
@@ -323,17 +320,12 @@ namespace WFECombined
 
         private void ColourPickerClearColour(object sender, EventArgs e)
         {
-            Button item;
-
             // Each clear or reset button writes a fixed ARGB default into the matching colour
             // button. Senders not listed change nothing.
             if (sender == CUI_TextColourClear_B)
                 CUI_TextColour_B.BackColor = Color.FromArgb(-1);
             else if (sender == CUI_ShadowColourClear_B)
-            {
-                item = CUI_ShadowColour_B;
-                item.BackColor = Color.FromArgb(-1);
-            }
+                CUI_ShadowColour_B.BackColor = Color.FromArgb(-1);
             else
             if (sender == ResetYHPCButton)
                 HealthBarColourButton.BackColor = Color.FromArgb(-16711936);

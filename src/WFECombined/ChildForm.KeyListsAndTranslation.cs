@@ -12,13 +12,11 @@ namespace WFECombined
 
             if (panel != null) foreach (Control control in panel.Controls)
             {
-                Type type = typeof(System.Windows.Forms.Button);
                 // Exact type match, so subclasses of Button or CheckBox are skipped.
-                if (control.GetType() == type) { AbilButtons_List.Add((Button) control); }
+                if (control.GetType() == typeof(Button)) { AbilButtons_List.Add(control); }
                 else
                 {
-                   type = typeof(System.Windows.Forms.CheckBox);
-                    if (control.GetType() == type) { IsSmartBox_List.Add((CheckBox) control); }
+                    if (control.GetType() == typeof(CheckBox)) { IsSmartBox_List.Add(control); }
                 }
              
 
