@@ -3,7 +3,6 @@ using System.Xml;
 using System.Drawing;
 using System.Diagnostics;
 using System.Windows.Forms;
-using System.Xml.XPath;
 using static Module1;
 using System.Runtime.ExceptionServices;
 

@@ -1,11 +1,7 @@
 using System;
-using System.Collections;
 using System.Drawing;
 using System.IO;
-using System.Runtime.ExceptionServices;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using System.Xml;
 
 namespace WFECombined
 {
@@ -15,7 +11,6 @@ namespace WFECombined
         /// The relative path resolves against the process's current working directory, not the
         /// executable's folder.
         /// </summary>
-        [return: MarshalAs(UnmanagedType.U1)]
         public bool UpdateStyle()
         {
             // Tries the user style file first and falls back to the default style file only when
