@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using System.ComponentModel;
 
 namespace WFECombined
 {
@@ -27,10 +26,9 @@ namespace WFECombined
 
         private void DisposeComponents()
         {
-            IContainer container = components;
-            if (container != null)
+            if (components != null)
             {
-                container.Dispose();
+                components.Dispose();
             }
         }
     }
