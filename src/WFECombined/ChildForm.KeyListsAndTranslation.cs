@@ -54,7 +54,7 @@ namespace WFECombined
 
                     // Node and lang go into the XPath unescaped; a malformed path throws, is
                     // caught, and deftext is returned.
-                    XmlNode n = xmlDoc.SelectSingleNode("/" + ("root" + "/" + "Translation" + "/" + node + "/" + lang));
+                    XmlNode n = xmlDoc.SelectSingleNode("/root/Translation/" + node + "/" + lang);
                     if (n != null)
                     {
                         // An empty translation also falls back to deftext.
